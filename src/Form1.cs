@@ -52,6 +52,7 @@ namespace NextTiRacketHeight
             Font font = new Font("Times New Roman", 40.0f);
             g.DrawString(Convert.ToString(iPointsA), font, Brushes.Black, iPanelWidth / 2 - 60, 20.0f);
             g.DrawString(Convert.ToString(iPointsB), font, Brushes.Aquamarine, iPanelWidth / 2 + 15, 20.0f);
+            font.Dispose();
             g.DrawLine(Pens.Black, iPanelWidth / 2, 1, iPanelWidth / 2, iPanelHeight);
             g.DrawEllipse(Pens.Black, iPanelWidth / 2 - 40, iPanelHeight / 2 - 40, 80, 80);
 
